@@ -185,7 +185,7 @@ namespace UI
 
                 // The end check runs after every click, even one that scored nothing.
                 BoardState state = EndGame();
-                if (state != BoardState.NotComplete)
+                if (state != BoardState.MovesRemaining)
                 {
                     acceptMoreClicks = false;
                 }
@@ -216,7 +216,7 @@ namespace UI
             // The -1 starting values are replaced by the out arguments before use.
             BoardState returnState = theGame.GameComplete(out tilesRemaining, out penality);
 
-            if (returnState != BoardState.NotComplete)
+            if (returnState != BoardState.MovesRemaining)
             {
                 // The info bar is updated before the overlay is placed so the final score shows
                 // under it.
