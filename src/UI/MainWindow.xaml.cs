@@ -19,6 +19,9 @@ namespace UI
             InitializeComponent();
 
             highScores = new Scores.HighScoreManager();
+
+            // The logo fills the panel until StartNewGame clears it for the first board.
+            SameGamePanel.Children.Add(new SameGameLogo());
         }
 
         private void NewGame_Click(object sender, RoutedEventArgs e)
@@ -53,6 +56,8 @@ namespace UI
                 // Add high score
                 Scores.HighScore hs = new Scores.HighScore();
                 hs.Score = score;
+                hs.Size = size;
+                hs.Type = type;
                 // The timestamp is taken when the game ends, not when the name is entered.
                 hs.Timestamp = DateTime.Now;
 

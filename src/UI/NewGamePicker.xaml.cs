@@ -54,9 +54,9 @@ namespace UI
 
         private void Cancel_Click(object sender, RoutedEventArgs e)
         {
-            // The window is not closed here, so the dialog stays open after Cancel until it is
-            // closed another way.
             Result = false;
+
+            Close();
         }
     }
 }

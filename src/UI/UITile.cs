@@ -51,8 +51,8 @@ namespace UI
 
             tileText = new TextBlock();
             
-            // The text block fills the border, so clicks on the number label reach
-            // tileText_MouseLeftButtonDown as well as the border's own handler.
+            // The text block fills the border; clicks on the letter are taken by
+            // tileText_MouseLeftButtonDown, and the rest by the border's own handler.
             Child = tileText;
 
             tileText.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(tileText_MouseLeftButtonDown);
@@ -65,12 +65,12 @@ namespace UI
         }
 
         /// <summary>
-        /// A click on the text can raise ClickedEvent here and again in OnMouseLeftButtonDown as
-        /// the event bubbles up to the border; a second call on an emptied cell removes nothing on
-        /// the board.
+        /// The event is marked handled, so that it does not bubble up to the border's
+        /// OnMouseLeftButtonDown and one click raises ClickedEvent once.
         /// </summary>
         void tileText_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            e.Handled = true;
             ClickedEvent(XCoordinate, YCoordinate);
         }
 
