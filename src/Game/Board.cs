@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Game
 {
@@ -107,9 +106,7 @@ namespace Game
         //Returns number of tiles removed (game should be responsible for score calculations)
         public int RemoveAt(int x, int y)
         {
-            int num = 0;
-
-            num = RemoveTile(x, y);
+            int num = RemoveTile(x, y);
 
             if (num > 0)
             {
@@ -200,7 +197,7 @@ namespace Game
                     this.tiles[coor.X, coor.Y] = null;
                 }
 
-                return coordinateSet.Count();
+                return coordinateSet.Count;
             }
 
             return 0;
@@ -347,9 +344,7 @@ namespace Game
             // The state starts at Cleared, drops to CompleteWithTilesRemaining on the first tile
             // found, and the scan stops as soon as any same-value neighbour pair sets
             // MovesRemaining.
-            BoardState state = BoardState.MovesRemaining;
-
-            state = BoardState.Cleared;
+            BoardState state = BoardState.Cleared;
 
             for (int x = 0; x < this.Tiles.GetLength(0) && state != BoardState.MovesRemaining; x++)
             {

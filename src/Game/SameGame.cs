@@ -35,7 +35,7 @@ namespace Game
             if (pieces > 0)
             {
                 // With K_VALUE 1, removing 5 tiles scores (5-1)^2 = 16; a pair scores 1.
-                score = (long)Math.Pow((double)(pieces - K_VALUE), 2);
+                score = (long)Math.Pow(pieces - K_VALUE, 2);
             }
 
             return score;

@@ -30,8 +30,7 @@ namespace Scores
             {
                 // A copy is returned so callers can read or reorder the list without changing the
                 // stored table; the HighScore objects inside are still shared.
-                List<HighScore> tmpList = new List<HighScore>(highScores);                
-                return tmpList;
+                return new List<HighScore>(highScores);
             }
         }
 

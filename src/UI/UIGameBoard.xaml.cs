@@ -211,9 +211,8 @@ namespace UI
         /// </summary>
         private BoardState EndGame()
         {
-            int tilesRemaining = -1;
-            long penality = -1;
-            // The -1 starting values are replaced by the out arguments before use.
+            int tilesRemaining;
+            long penality;
             BoardState returnState = theGame.GameComplete(out tilesRemaining, out penality);
 
             if (returnState != BoardState.MovesRemaining)
@@ -286,8 +285,8 @@ namespace UI
                     // Each case makes a new brush on every theme change; the angle argument sets
                     // the gradient direction in degrees.
                     GradientStopCollection stopCollection = new GradientStopCollection(2);
-                    stopCollection.Add(new GradientStop(Colors.LightGray, (double)0));
-                    stopCollection.Add(new GradientStop(Colors.DarkSlateGray, (double)1));
+                    stopCollection.Add(new GradientStop(Colors.LightGray, 0.0));
+                    stopCollection.Add(new GradientStop(Colors.DarkSlateGray, 1.0));
 
                     EntireBoard.Background = new LinearGradientBrush(stopCollection, 45.0);
                     break;
@@ -298,16 +297,16 @@ namespace UI
 
                 case UITile.Theme.Ocean:
                     GradientStopCollection stopCollection2 = new GradientStopCollection(3);
-                    stopCollection2.Add(new GradientStop(Colors.SkyBlue, (double)0));
-                    stopCollection2.Add(new GradientStop(Colors.RoyalBlue, (double).5));
-                    stopCollection2.Add(new GradientStop(Colors.Navy, (double)1));
+                    stopCollection2.Add(new GradientStop(Colors.SkyBlue, 0.0));
+                    stopCollection2.Add(new GradientStop(Colors.RoyalBlue, 0.5));
+                    stopCollection2.Add(new GradientStop(Colors.Navy, 1.0));
 
                     EntireBoard.Background = new LinearGradientBrush(stopCollection2, 90.0);
                     break;
 
                 case UITile.Theme.Pastel:
                     GradientStopCollection stopCollection3 = new GradientStopCollection(2);
-                    stopCollection3.Add(new GradientStop(Colors.LightGoldenrodYellow, (double)0));
+                    stopCollection3.Add(new GradientStop(Colors.LightGoldenrodYellow, 0.0));
                     // Both stops use the same colour, so this gradient looks like one solid
                     // colour.
                     stopCollection3.Add(new GradientStop(Colors.LightGoldenrodYellow, 1.0));
