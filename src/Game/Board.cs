@@ -57,8 +57,8 @@ namespace Game
 
                 if (obj is Coordinates)
                 {
-                    Coordinates tiles = (Coordinates)obj;
-                    if (tiles.X == this.X && tiles.Y == this.Y)
+                    Coordinates other = (Coordinates)obj;
+                    if (other.X == this.X && other.Y == this.Y)
                     {
                         returnValue = true;
                     }

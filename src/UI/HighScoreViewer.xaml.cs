@@ -50,28 +50,28 @@ namespace UI
                 TableRow curRow = highScoreTable.RowGroups[0].Rows.Last();
 
                 // Rank cell
-                Paragraph rankPara = new Paragraph(new Run((i + 1).ToString()));
-                rankPara.Style = (Style)Resources["ScoreEntry"];
+                Paragraph cellPara = new Paragraph(new Run((i + 1).ToString()));
+                cellPara.Style = (Style)Resources["ScoreEntry"];
 
-                curRow.Cells.Add(new TableCell(rankPara));
+                curRow.Cells.Add(new TableCell(cellPara));
 
                 // Name cell
-                rankPara = new Paragraph(new Run(scoreList[i].Name));
-                rankPara.Style = (Style)Resources["ScoreEntry"];
+                cellPara = new Paragraph(new Run(scoreList[i].Name));
+                cellPara.Style = (Style)Resources["ScoreEntry"];
 
-                curRow.Cells.Add(new TableCell(rankPara));
+                curRow.Cells.Add(new TableCell(cellPara));
 
                 // Score Cell
-                rankPara = new Paragraph(new Run(scoreList[i].Score.ToString()));
-                rankPara.Style = (Style)Resources["ScoreEntry"];
+                cellPara = new Paragraph(new Run(scoreList[i].Score.ToString()));
+                cellPara.Style = (Style)Resources["ScoreEntry"];
 
-                curRow.Cells.Add(new TableCell(rankPara));
+                curRow.Cells.Add(new TableCell(cellPara));
 
                 // Timestamp Cell
-                rankPara = new Paragraph(new Run(scoreList[i].Timestamp.ToString("g")));
-                rankPara.Style = (Style)Resources["ScoreEntry"];
+                cellPara = new Paragraph(new Run(scoreList[i].Timestamp.ToString("g")));
+                cellPara.Style = (Style)Resources["ScoreEntry"];
 
-                curRow.Cells.Add(new TableCell(rankPara));
+                curRow.Cells.Add(new TableCell(cellPara));
             }
         }
     }

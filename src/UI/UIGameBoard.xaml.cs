@@ -284,11 +284,11 @@ namespace UI
                 case UITile.Theme.SameGame:
                     // Each case makes a new brush on every theme change; the angle argument sets
                     // the gradient direction in degrees.
-                    GradientStopCollection stopCollection = new GradientStopCollection(2);
-                    stopCollection.Add(new GradientStop(Colors.LightGray, 0.0));
-                    stopCollection.Add(new GradientStop(Colors.DarkSlateGray, 1.0));
+                    GradientStopCollection sameGameStops = new GradientStopCollection(2);
+                    sameGameStops.Add(new GradientStop(Colors.LightGray, 0.0));
+                    sameGameStops.Add(new GradientStop(Colors.DarkSlateGray, 1.0));
 
-                    EntireBoard.Background = new LinearGradientBrush(stopCollection, 45.0);
+                    EntireBoard.Background = new LinearGradientBrush(sameGameStops, 45.0);
                     break;
 
                 case UITile.Theme.Dark:
@@ -296,22 +296,22 @@ namespace UI
                     break;
 
                 case UITile.Theme.Ocean:
-                    GradientStopCollection stopCollection2 = new GradientStopCollection(3);
-                    stopCollection2.Add(new GradientStop(Colors.SkyBlue, 0.0));
-                    stopCollection2.Add(new GradientStop(Colors.RoyalBlue, 0.5));
-                    stopCollection2.Add(new GradientStop(Colors.Navy, 1.0));
+                    GradientStopCollection oceanStops = new GradientStopCollection(3);
+                    oceanStops.Add(new GradientStop(Colors.SkyBlue, 0.0));
+                    oceanStops.Add(new GradientStop(Colors.RoyalBlue, 0.5));
+                    oceanStops.Add(new GradientStop(Colors.Navy, 1.0));
 
-                    EntireBoard.Background = new LinearGradientBrush(stopCollection2, 90.0);
+                    EntireBoard.Background = new LinearGradientBrush(oceanStops, 90.0);
                     break;
 
                 case UITile.Theme.Pastel:
-                    GradientStopCollection stopCollection3 = new GradientStopCollection(2);
-                    stopCollection3.Add(new GradientStop(Colors.LightGoldenrodYellow, 0.0));
+                    GradientStopCollection pastelStops = new GradientStopCollection(2);
+                    pastelStops.Add(new GradientStop(Colors.LightGoldenrodYellow, 0.0));
                     // Both stops use the same colour, so this gradient looks like one solid
                     // colour.
-                    stopCollection3.Add(new GradientStop(Colors.LightGoldenrodYellow, 1.0));
+                    pastelStops.Add(new GradientStop(Colors.LightGoldenrodYellow, 1.0));
 
-                    EntireBoard.Background = new LinearGradientBrush(stopCollection3, 45.0);
+                    EntireBoard.Background = new LinearGradientBrush(pastelStops, 45.0);
                     break;
 
                 // A theme without a case here throws, so adding a Theme value requires a matching
